@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Takes no arguments, for signalling that something has completed.
+/// </summary>
+public delegate void CompleteEvent();
