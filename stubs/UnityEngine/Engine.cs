@@ -94,7 +94,7 @@ namespace UnityEngine
         public static TextWriter output = Console.Out;
         public static bool quit;
         internal static double now;
-        internal static List<GameObject> objects = new List<GameObject>();
+        public static List<GameObject> objects = new List<GameObject>();
         internal static List<Coroutine> routines = new List<Coroutine>();
         internal static List<(MonoBehaviour owner, string method, double at)> invokes = new List<(MonoBehaviour, string, double)>();
         internal static List<(GameObject obj, double at)> destroys = new List<(GameObject, double)>();
@@ -219,6 +219,15 @@ namespace UnityEngine
                     Send(behaviour, message);
         }
 
+        // A collider's messages also go to the Rigidbody2D on its root, as Unity sends them to the attached body.
+        static void Deliver(Collider2D collider, string message, object argument)
+        {
+            SendAll(collider.gameObject, message, argument);
+            GameObject root = Root(collider);
+            if (root != collider.gameObject && root.GetComponent<Rigidbody2D>() != null)
+                SendAll(root, message, argument);
+        }
+
         static void SendAll(GameObject obj, string message, object argument)
         {
             foreach (Component component in obj.components.ToList())
@@ -280,7 +289,7 @@ namespace UnityEngine
             {
                 body.velocity.y -= 9.81f * body.gravityScale * 0.02f;
                 body.transform.position += new Vector3(body.velocity.x, body.velocity.y) * 0.02f;
-                foreach (Collider2D own in colliders.Where(c => c.gameObject == body.gameObject && !c.isTrigger))
+                foreach (Collider2D own in colliders.Where(c => Root(c) == body.gameObject && !c.isTrigger))
                     foreach (Collider2D other in colliders.Where(c => !c.isTrigger && Root(c) != Root(own)))
                         if (body.velocity.y <= 0 && Touch(own, other))
                         {
@@ -300,13 +309,13 @@ namespace UnityEngine
             {
                 if (a.isTrigger || b.isTrigger)
                 {
-                    SendAll(a.gameObject, "OnTriggerEnter2D", b);
-                    SendAll(b.gameObject, "OnTriggerEnter2D", a);
+                    Deliver(a, "OnTriggerEnter2D", b);
+                    Deliver(b, "OnTriggerEnter2D", a);
                 }
                 else
                 {
-                    SendAll(a.gameObject, "OnCollisionEnter2D", new Collision2D { transform = b.transform });
-                    SendAll(b.gameObject, "OnCollisionEnter2D", new Collision2D { transform = a.transform });
+                    Deliver(a, "OnCollisionEnter2D", new Collision2D { transform = b.transform });
+                    Deliver(b, "OnCollisionEnter2D", new Collision2D { transform = a.transform });
                 }
             }
             contacts = touching;
