@@ -25,4 +25,24 @@ public class Game
     {
         return Host.Named(name).GetComponent<T>();
     }
+
+    // The game with its obstacle spawner off, so that a test places its own.
+    protected static damage Quiet()
+    {
+        Run("Play", "0.1");
+        Host.Named("bulletctr").SetActive(false);
+        return Get<damage>("player");
+    }
+
+    protected static GameObject Spawn(string prefab, float x, float y)
+    {
+        return Object.Instantiate(Host.Named(prefab), new Vector3(x, y), Quaternion.identity);
+    }
+
+    protected static void Boss()
+    {
+        Run("Play", "0.1");
+        Get<bulletcloner>("bulletctr").count = 31;
+        Run("0.1");
+    }
 }
