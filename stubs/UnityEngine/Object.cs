@@ -30,7 +30,7 @@ namespace UnityEngine
     {
         public Transform transform;
         public string tag = "Untagged";
-        public bool activeSelf = true;
+        public bool activeSelf { get; private set; } = true;
         internal List<Component> components = new List<Component>();
         internal bool destroyed;
 
