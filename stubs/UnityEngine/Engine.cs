@@ -244,8 +244,7 @@ namespace UnityEngine
 
         static MethodInfo Method(MonoBehaviour behaviour, string name)
         {
-            return behaviour.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)
-                ?? behaviour.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(m => m.Name == name);
+            return behaviour.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(m => m.Name == name);
         }
 
         static void Call(MonoBehaviour behaviour, MethodInfo method, object argument)
