@@ -205,7 +205,7 @@ namespace UnityEngine
         static void StartPending()
         {
             foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started))
-                if (!behaviour.started && behaviour.gameObject.activeInHierarchy)
+                if (behaviour.gameObject.activeInHierarchy)
                 {
                     behaviour.started = true;
                     Send(behaviour, "Start");
