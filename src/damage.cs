@@ -117,9 +117,8 @@ public class damage : MonoBehaviour
     }
     void ORmode()
     {
-        // While O and R are both held, health below 10 becomes 1000 and otherwise 3. This is
-        // checked every frame.
-        if (Input.GetKey(KeyCode.O) && Input.GetKey(KeyCode.R))
+        // When O and R come to be held together, health below 10 becomes 1000 and otherwise 3.
+        if (Input.GetKey(KeyCode.O) && Input.GetKey(KeyCode.R) && (Input.GetKeyDown(KeyCode.O) || Input.GetKeyDown(KeyCode.R)))
         {
             if (health < 10)
                 health = 1000f;

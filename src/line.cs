@@ -13,7 +13,8 @@ public class line : MonoBehaviour
         scripts = GameObject.Find("bosshealth").GetComponent<bosshealth>();
 
         player = GameObject.FindGameObjectWithTag("Player");
-        // Lives one second. Its destruction spawns a speedbullet at a fixed point.
+        // Lives one second. Its destruction spawns a speedbullet at a fixed point, unless the scene is
+        // unloading.
         Invoke("Destroy", 1f);
     }
 
@@ -29,7 +30,8 @@ public class line : MonoBehaviour
 
     private void OnDestroy()
     {
-        Instantiate(speedbullet, new Vector3(4.9f, -1.94f, 0), Quaternion.identity);
+        if (gameObject.scene.isLoaded)
+            Instantiate(speedbullet, new Vector3(4.9f, -1.94f, 0), Quaternion.identity);
 
     }
     void track()

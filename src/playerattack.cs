@@ -27,10 +27,10 @@ public class playerattack : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.J))
         {
             Soundmanager.Playattack();
-            // The hitbox stays on for time seconds per J press, and each press starts its own
-            // timer.
+            // The hitbox stays on for time seconds after the latest J press.
             colli2D.enabled = true;
             Ani.SetTrigger("attack");
+            StopAllCoroutines();
             StartCoroutine(disableHitBox());
         }
     }

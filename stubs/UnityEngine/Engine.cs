@@ -99,6 +99,7 @@ namespace UnityEngine
         internal static List<(MonoBehaviour owner, string method, double at)> invokes = new List<(MonoBehaviour, string, double)>();
         internal static List<(GameObject obj, double at)> destroys = new List<(GameObject, double)>();
         internal static int? load;
+        internal static bool unloading;
         static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
         static double fixedNow;
         static int frame;
@@ -108,9 +109,16 @@ namespace UnityEngine
             output.WriteLine(line);
         }
 
+        // Unloading destroys the scene's objects; what their OnDestroy makes stays behind in the next scene.
         public static void Load(int index)
         {
-            objects.Clear();
+            List<GameObject> old = objects.ToList();
+            unloading = true;
+            foreach (GameObject obj in old)
+                SendAll(obj, "OnDestroy", null);
+            unloading = false;
+            old.ForEach(o => o.destroyed = true);
+            objects.RemoveAll(old.Contains);
             routines.Clear();
             invokes.Clear();
             destroys.Clear();
@@ -324,6 +332,11 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
+    public struct Scene
+    {
+        public bool isLoaded { get; internal set; }
+    }
+
     public static class SceneManager
     {
         // Unity's build settings: the host registers a builder per scene.

@@ -44,6 +44,11 @@ namespace UnityEngine
                 Add(type);
         }
 
+        public SceneManagement.Scene scene
+        {
+            get { return new SceneManagement.Scene { isLoaded = !Engine.unloading }; }
+        }
+
         public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -190,6 +195,11 @@ namespace UnityEngine
             Engine.routines.Add(coroutine);
             Engine.Resume(coroutine);
             return coroutine;
+        }
+
+        public void StopAllCoroutines()
+        {
+            Engine.routines.RemoveAll(r => r.owner == this);
         }
 
         public void Invoke(string methodName, float time)
