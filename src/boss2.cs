@@ -3,8 +3,8 @@ using UnityEngine;
 public class boss2 : MonoBehaviour
 {
     public GameObject vic;
-    private Vector3 trans1;
-    private Vector3 trans2;
+    private Vector3 centre;
+    private Vector3 bob;
     public float zhenFu;
     public float HZ =1f;
     public bosshealth health;
@@ -19,7 +19,7 @@ public class boss2 : MonoBehaviour
         bullet2 = GameObject.Find("bossattack");
         zhenFu = 2;
         // The bob is centred 2 units above the spawn point.
-        trans1 = transform.position+new Vector3(0,2f,0);
+        centre = transform.position+new Vector3(0,2f,0);
     }
 
     // Update is called once per frame
@@ -32,11 +32,11 @@ public class boss2 : MonoBehaviour
             bullet2.SetActive(false);
             this.gameObject.SetActive(false);
         }
-        trans2 = trans1;
+        bob = centre;
         // Vertical bob with amplitude zhenFu and a period of 2/HZ seconds. With HZ 1 and zhenFu 2,
         // y swings ±2 every 2 s.
-        trans2.y = Mathf.Sin(Time.fixedTime * Mathf.PI * HZ) * zhenFu +trans1.y;
-        transform.position = trans2;
+        bob.y = Mathf.Sin(Time.fixedTime * Mathf.PI * HZ) * zhenFu +centre.y;
+        transform.position = bob;
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
