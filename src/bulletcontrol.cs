@@ -3,13 +3,13 @@ using UnityEngine;
 public class bulletcontrol : MonoBehaviour
 {
     private int speed;
-    damage flag ;
+    damage health ;
 
 
     // Start is called before the first frame update
     void Start()
     {
-         flag = GameObject.Find("player").GetComponent<damage>();
+         health = GameObject.Find("player").GetComponent<damage>();
 
         speed = 18;
     }
@@ -29,7 +29,7 @@ public class bulletcontrol : MonoBehaviour
         // Damage is applied later in damage.Update.
         if (collision.tag == "Player" && collision.GetType().ToString() == "UnityEngine.CapsuleCollider2D")
         {
-            flag.getflag = true;
+            health.getflag = true;
         }
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class circleround : MonoBehaviour
 {
-    damage flag;
+    damage health;
 
     private float angle;
     public GameObject boss;
@@ -12,7 +12,7 @@ public class circleround : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        flag = GameObject.Find("player").GetComponent<damage>();
+        health = GameObject.Find("player").GetComponent<damage>();
 
         speed = 20;
         boss = GameObject.FindGameObjectWithTag("boss");
@@ -69,7 +69,7 @@ public class circleround : MonoBehaviour
         // Only the player's capsule collider triggers damage.
         if (collision.tag == "Player" && collision.GetType().ToString() == "UnityEngine.CapsuleCollider2D")
         {
-            flag.getflag = true;
+            health.getflag = true;
         }
     }
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class speedshot : MonoBehaviour
 {
-    damage flag;
+    damage health;
     private bool canshot;
     private float speed;
     private float angle;
@@ -10,7 +10,7 @@ public class speedshot : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        flag = GameObject.Find("player").GetComponent<damage>();
+        health = GameObject.Find("player").GetComponent<damage>();
         canshot = false;
         speed = 100;
         player = GameObject.FindGameObjectWithTag("Player");
@@ -55,7 +55,7 @@ public class speedshot : MonoBehaviour
         // Only the player's capsule collider triggers damage.
         if (collision.tag == "Player" && collision.GetType().ToString() == "UnityEngine.CapsuleCollider2D")
         {
-            flag.getflag = true;
+            health.getflag = true;
         }
     }
 }

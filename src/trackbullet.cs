@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class trackbullet : MonoBehaviour
 {
-    damage flag;
+    damage health;
     public int check;
     public GameObject player;
     float angle;
@@ -20,7 +20,7 @@ public class trackbullet : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        flag = GameObject.Find("player").GetComponent<damage>();
+        health = GameObject.Find("player").GetComponent<damage>();
         stage = false;
         //setting velocity & finding the player
         speed = 20f;
@@ -88,7 +88,7 @@ public class trackbullet : MonoBehaviour
         // ignored.
         if (collision.tag == "Player" && collision.GetType().ToString() == "UnityEngine.CapsuleCollider2D")
         {
-            flag.getflag = true;
+            health.getflag = true;
         }
     }
 }
