@@ -22,8 +22,8 @@ public class BulletTime : MonoBehaviour
         if (collision.gameObject.CompareTag("Player"))
         {
             // The near-miss reward grows as health drops: 4 at 3 health, 6 at 2 and 8 at 1. The
-            // setter caps the total at 24.
-            scripts.GetAnger += 4 + 2*(3-scripts2.Gethealth);
+            // setter caps the total at MaxAnger.
+            scripts.GetAnger += 4 + 2*(scripts2.maxHealth-scripts2.Gethealth);
         }
     }
 }

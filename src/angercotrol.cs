@@ -10,7 +10,7 @@ public class angercotrol : MonoBehaviour
     public float MaxAnger;
    
     /// <summary>
-    /// The setter caps anger at 24. Writing Anger directly skips this cap.
+    /// The setter caps anger at MaxAnger. Writing Anger directly skips this cap.
     /// </summary>
     public float GetAnger
     {
@@ -20,8 +20,8 @@ public class angercotrol : MonoBehaviour
         }
         set
         {
-            if (value > 24)
-                value = 24;
+            if (value > MaxAnger)
+                value = MaxAnger;
             Anger = value;
         }
     }

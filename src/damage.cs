@@ -117,13 +117,14 @@ public class damage : MonoBehaviour
     }
     void ORmode()
     {
-        // When O and R come to be held together, health below 10 becomes 1000 and otherwise 3.
+        // When O and R come to be held together, health below 10 becomes 1000 and otherwise
+        // maxHealth.
         if (Input.GetKey(KeyCode.O) && Input.GetKey(KeyCode.R) && (Input.GetKeyDown(KeyCode.O) || Input.GetKeyDown(KeyCode.R)))
         {
             if (health < 10)
                 health = 1000f;
             else
-                health = 3;
+                health = maxHealth;
         }
     }
 }

@@ -46,7 +46,7 @@ public class playerattack : MonoBehaviour
         {
             Destroy(collision.gameObject);
             // Breaking an obstacle gives 4 anger at full health, plus 2 per lost point.
-            anger.GetAnger += 4 + 2 * (3 - health.Gethealth);
+            anger.GetAnger += 4 + 2 * (health.maxHealth - health.Gethealth);
         }
     }
 }
